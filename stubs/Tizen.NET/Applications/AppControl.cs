@@ -1,0 +1,38 @@
+// Stand-in for Tizen.Applications.AppControl and ReceivedAppControl: the extra data of a launch
+// request; a reply to the launcher is printed by the host.
+using System.Collections.Generic;
+
+namespace Tizen.Applications
+{
+    public enum AppControlReplyResult
+    {
+        AppStarted = 1,
+        Succeeded = 0,
+        Failed = -1,
+        Canceled = -2,
+    }
+
+    public class AppControl
+    {
+        public ExtraDataCollection ExtraData { get; } = new ExtraDataCollection();
+
+        public class ExtraDataCollection
+        {
+            private readonly Dictionary<string, string> _data = new Dictionary<string, string>();
+
+            public void Add(string key, string value) => _data[key] = value;
+
+            public T Get<T>(string key) => (T)(object)_data[key];
+
+            public bool TryGet(string key, out string value) => _data.TryGetValue(key, out value);
+        }
+    }
+
+    public class ReceivedAppControl : AppControl
+    {
+        public void ReplyToLaunchRequest(AppControl replyRequest, AppControlReplyResult result)
+        {
+            Host.Print("reply to launcher: " + result);
+        }
+    }
+}

@@ -1,0 +1,84 @@
+// Starts a program the way a user does, `dotnet out/<Name>/<Name>.dll [key value]...`, feeds it host
+// events on standard input and collects what it prints.
+using System;
+using System.Diagnostics;
+using System.IO;
+using System.Text;
+using System.Threading;
+using NUnit.Framework;
+
+[assembly: Parallelizable(ParallelScope.Fixtures)]
+[assembly: LevelOfParallelism(4)]
+
+namespace Tests
+{
+    internal sealed class AppRun
+    {
+        private static readonly string Root = FindRoot();
+        private readonly Process _process;
+        private readonly StringBuilder _output = new StringBuilder();
+
+        public AppRun(string name, params string[] extras)
+        {
+            var start = new ProcessStartInfo("dotnet") { WorkingDirectory = Root, RedirectStandardInput = true, RedirectStandardOutput = true, RedirectStandardError = true };
+            start.ArgumentList.Add(Path.Combine("out", name, name + ".dll"));
+            foreach (string extra in extras)
+                start.ArgumentList.Add(extra);
+            _process = Process.Start(start);
+            _process.OutputDataReceived += (s, e) => { lock (_output) _output.AppendLine(e.Data); };
+            _process.ErrorDataReceived += (s, e) => { lock (_output) _output.AppendLine(e.Data); };
+            _process.BeginOutputReadLine();
+            _process.BeginErrorReadLine();
+        }
+
+        public string Output
+        {
+            get { lock (_output) return _output.ToString(); }
+        }
+
+        public AppRun Send(params string[] lines)
+        {
+            foreach (string line in lines)
+                _process.StandardInput.WriteLine(line);
+            _process.StandardInput.Flush();
+            return this;
+        }
+
+        // Waits until the program has printed the text.
+        public AppRun WaitFor(string text, int seconds = 30)
+        {
+            var deadline = DateTime.Now.AddSeconds(seconds);
+            while (!Output.Contains(text))
+            {
+                if (DateTime.Now > deadline || _process.HasExited && !Output.Contains(text))
+                    Assert.Fail("no \"" + text + "\" in:\n" + Output);
+                Thread.Sleep(50);
+            }
+            return this;
+        }
+
+        // Ends the input and waits for the program to end; returns all it printed.
+        public string Finish(int seconds = 60)
+        {
+            _process.StandardInput.Close();
+            if (!_process.WaitForExit(seconds * 1000))
+            {
+                _process.Kill(true);
+                Assert.Fail("still running after " + seconds + " s:\n" + Output);
+            }
+            _process.WaitForExit();
+            return Output;
+        }
+
+        // Runs the program with these host events to its end.
+        public static string Run(string name, string[] extras, params string[] lines) => new AppRun(name, extras).Send(lines).Finish();
+
+        private static string FindRoot()
+        {
+            var dir = new DirectoryInfo(TestContext.CurrentContext.TestDirectory);
+            while (!File.Exists(Path.Combine(dir.FullName, "Directory.Build.props")))
+                dir = dir.Parent;
+            return dir.FullName;
+        }
+    }
+}
