@@ -73,7 +73,7 @@ internal static ContactsRecord CreateRecord(ContactsTestHelper.TestData testData
     }
     else
     {
-        throw new System.InvalidOperationException("Invalid testData" + testData.ToString());
+        throw new global::System.InvalidOperationException("Invalid testData" + testData.ToString());
     }
 
     return record;
@@ -93,7 +93,7 @@ internal static void UpdateRecord(ContactsRecord record, ContactsTestHelper.Test
     }
     else
     {
-        throw new System.InvalidOperationException("Invalid testData" + testData.ToString());
+        throw new global::System.InvalidOperationException("Invalid testData" + testData.ToString());
     }
 }
 
@@ -105,7 +105,7 @@ internal static void CompareRecord(ContactsRecord record, ContactsTestHelper.Tes
     }
     else
     {
-        throw new System.InvalidOperationException("Invalid testData" + testData.ToString());
+        throw new global::System.InvalidOperationException("Invalid testData" + testData.ToString());
     }
 }
 
@@ -219,7 +219,7 @@ internal static ContactsRecord CreateRecord(ContactsTestHelper.TestData testData
     }
     else
     {
-        throw new System.InvalidOperationException("Invalid testData" + testData.ToString());
+        throw new global::System.InvalidOperationException("Invalid testData" + testData.ToString());
     }
 
     return record;
@@ -239,7 +239,7 @@ internal static void UpdateRecord(ContactsRecord record, ContactsTestHelper.Test
     }
     else
     {
-        throw new System.InvalidOperationException("Invalid testData" + testData.ToString());
+        throw new global::System.InvalidOperationException("Invalid testData" + testData.ToString());
     }
 }
 
@@ -251,7 +251,7 @@ internal static void CompareRecord(ContactsRecord record, ContactsTestHelper.Tes
     }
     else
     {
-        throw new System.InvalidOperationException("Invalid testData" + testData.ToString());
+        throw new global::System.InvalidOperationException("Invalid testData" + testData.ToString());
     }
 }
 
@@ -322,7 +322,7 @@ internal static ContactsRecord CreateRecord(ContactsTestHelper.TestData testData
     }
     else
     {
-        throw new System.InvalidOperationException("Invalid testData" + testData.ToString());
+        throw new global::System.InvalidOperationException("Invalid testData" + testData.ToString());
     }
 
     return record;
@@ -342,7 +342,7 @@ internal static void UpdateRecord(ContactsRecord record, ContactsTestHelper.Test
     }
     else
     {
-        throw new System.InvalidOperationException("Invalid testData" + testData.ToString());
+        throw new global::System.InvalidOperationException("Invalid testData" + testData.ToString());
     }
 }
 
@@ -354,7 +354,7 @@ internal static void CompareRecord(ContactsRecord record, ContactsTestHelper.Tes
     }
     else
     {
-        throw new System.InvalidOperationException("Invalid testData" + testData.ToString());
+        throw new global::System.InvalidOperationException("Invalid testData" + testData.ToString());
     }
 }
 
