@@ -25,6 +25,8 @@ namespace Tizen.Applications
             public T Get<T>(string key) => (T)(object)_data[key];
 
             public bool TryGet(string key, out string value) => _data.TryGetValue(key, out value);
+
+            internal IEnumerable<KeyValuePair<string, string>> Items => _data;
         }
     }
 

@@ -1,0 +1,160 @@
+// Stand-in for Tizen.NUI.NUIApplication, NUIWidgetApplication and Widget: the UI life cycle of Application.cs plus the
+// host's "key NAME", "click TEXT", "tap X Y" on the app's window; a widget app creates its one widget instance at
+// launch (a 360x360 window, the launch extras as its content), passes pause/resume/exit on and resizes it on "resize W H".
+using System;
+using System.Collections.Generic;
+using System.Globalization;
+using Tizen.Applications;
+using Tizen.NUI.Components;
+
+namespace Tizen.NUI
+{
+    public class NUIApplication : UIApplication
+    {
+        // The window that the host's key, click and tap lines reach.
+        internal virtual Window EventWindow => Window.Instance;
+
+        internal override bool HandleEvent(string verb, string[] words)
+        {
+            Button button;
+            switch (verb)
+            {
+                case "key":
+                    EventWindow.PressKey(words[0]);
+                    return true;
+                case "click":
+                    button = EventWindow.FindButton(string.Join(" ", words));
+                    break;
+                case "tap":
+                    button = EventWindow.ButtonAt(float.Parse(words[0], CultureInfo.InvariantCulture), float.Parse(words[1], CultureInfo.InvariantCulture));
+                    break;
+                default:
+                    return base.HandleEvent(verb, words);
+            }
+            if (button == null)
+                Host.Print("no button for: " + verb + " " + string.Join(" ", words));
+            button?.Click();
+            return true;
+        }
+    }
+
+    public class NUIWidgetApplication : NUIApplication
+    {
+        private readonly Type _widgetType;
+        private Widget _widget;
+
+        public NUIWidgetApplication(Type widgetType) => _widgetType = widgetType;
+
+        internal override Window EventWindow => _widget?.Window ?? base.EventWindow;
+
+        internal override void Launch(ReceivedAppControl appControl, string componentId)
+        {
+            if (_widget != null)
+            {
+                base.Launch(appControl, componentId);
+                return;
+            }
+            var content = new Bundle();
+            foreach (KeyValuePair<string, string> item in appControl.ExtraData.Items)
+                content.AddItem(item.Key, item.Value);
+            _widget = (Widget)Activator.CreateInstance(_widgetType);
+            _widget.Create(ApplicationInfo.ApplicationId + ":1", content.Encode(), new Window(360, 360));
+        }
+
+        internal override void Foreground()
+        {
+            base.Foreground();
+            _widget?.Resume();
+        }
+
+        internal override void Background()
+        {
+            _widget?.Pause();
+            base.Background();
+        }
+
+        internal override void Terminate()
+        {
+            _widget?.Terminate();
+            base.Terminate();
+        }
+
+        internal override bool HandleEvent(string verb, string[] words)
+        {
+            if (verb != "resize" || _widget == null)
+                return base.HandleEvent(verb, words);
+            _widget.Resize(int.Parse(words[0]), int.Parse(words[1]));
+            return true;
+        }
+    }
+
+    public abstract class Widget
+    {
+        // The widget instances running in this program.
+        internal static readonly List<Widget> Running = new List<Widget>();
+
+        public enum TerminationType
+        {
+            Permanent,
+            Temporary,
+        }
+
+        internal string Id { get; private set; }
+        internal Window Window { get; private set; }
+        internal string ContentInfo { get; private set; }
+        internal double Period { get; set; }
+
+        public void SetContentInfo(string contentInfo) => ContentInfo = contentInfo;
+
+        protected virtual void OnCreate(string contentInfo, Window window)
+        {
+        }
+
+        protected virtual void OnPause()
+        {
+        }
+
+        protected virtual void OnResume()
+        {
+        }
+
+        protected virtual void OnResize(Window window)
+        {
+        }
+
+        protected virtual void OnUpdate(string contentInfo, int force)
+        {
+        }
+
+        protected virtual void OnTerminate(string contentInfo, TerminationType type)
+        {
+        }
+
+        internal void Create(string id, string contentInfo, Window window)
+        {
+            Id = id;
+            ContentInfo = contentInfo;
+            Window = window;
+            Running.Add(this);
+            OnCreate(contentInfo, window);
+        }
+
+        internal void Pause() => OnPause();
+
+        internal void Resume() => OnResume();
+
+        internal void Resize(int width, int height)
+        {
+            Window.WindowSize = new Size2D(width, height);
+            OnResize(Window);
+        }
+
+        internal void Update(string contentInfo, bool force) => OnUpdate(contentInfo, force ? 1 : 0);
+
+        internal void Terminate()
+        {
+            Running.Remove(this);
+            OnTerminate(ContentInfo, TerminationType.Temporary);
+        }
+    }
+}
