@@ -7,7 +7,7 @@ using Tizen.NUI;
 using Tizen.NUI.Components;
 using Tizen.NUI.BaseComponents;
 
-using Tizen.Applications.WidgetControl;
+using static Tizen.Applications.WidgetControl;
 
 namespace WidgetApp
 {
