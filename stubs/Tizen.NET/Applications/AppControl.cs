@@ -26,7 +26,14 @@ namespace Tizen.Applications
 
             public bool TryGet(string key, out string value) => _data.TryGetValue(key, out value);
 
-            internal IEnumerable<KeyValuePair<string, string>> Items => _data;
+            // The extra data as a Bundle (a widget instance's content at launch).
+            internal Bundle ToBundle()
+            {
+                var bundle = new Bundle();
+                foreach (KeyValuePair<string, string> item in _data)
+                    bundle.AddItem(item.Key, item.Value);
+                return bundle;
+            }
         }
     }
 

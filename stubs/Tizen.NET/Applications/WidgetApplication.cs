@@ -43,19 +43,12 @@ namespace Tizen.Applications
     public class WidgetApplication : UIApplication
     {
         private readonly Type _widgetType;
-        private string[] _extras;
         private WidgetBase _instance;
         private Bundle _content;
 
         public WidgetApplication(Type widgetType)
         {
             _widgetType = widgetType;
-        }
-
-        public override void Run(string[] args)
-        {
-            _extras = args;
-            base.Run(args);
         }
 
         // The launch creates the instance; a later app control is the app's own.
@@ -66,9 +59,7 @@ namespace Tizen.Applications
                 base.Launch(appControl, componentId);
                 return;
             }
-            _content = new Bundle();
-            for (int i = 0; i + 1 < _extras.Length; i += 2)
-                _content.AddItem(_extras[i], _extras[i + 1]);
+            _content = appControl.ExtraData.ToBundle();
             _instance = (WidgetBase)Activator.CreateInstance(_widgetType);
             _instance.OnCreate(_content, _instance.Window.Width, _instance.Window.Height);
         }

@@ -54,11 +54,8 @@ namespace Tizen.NUI
                 base.Launch(appControl, componentId);
                 return;
             }
-            var content = new Bundle();
-            foreach (KeyValuePair<string, string> item in appControl.ExtraData.Items)
-                content.AddItem(item.Key, item.Value);
             _widget = (Widget)Activator.CreateInstance(_widgetType);
-            _widget.Create(ApplicationInfo.ApplicationId + ":1", content.Encode(), new Window(360, 360));
+            _widget.Create(ApplicationInfo.ApplicationId + ":1", appControl.ExtraData.ToBundle().Encode(), new Window(360, 360));
         }
 
         internal override void Foreground()
