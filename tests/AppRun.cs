@@ -50,6 +50,8 @@ namespace Tests
             var deadline = DateTime.Now.AddSeconds(seconds);
             while (!Output.Contains(text))
             {
+                if (_process.HasExited)
+                    _process.WaitForExit(); // so that the rest of its output is read too
                 if (DateTime.Now > deadline || _process.HasExited && !Output.Contains(text))
                     Assert.Fail("no \"" + text + "\" in:\n" + Output);
                 Thread.Sleep(50);
