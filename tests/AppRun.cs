@@ -18,10 +18,11 @@ namespace Tests
         private readonly Process _process;
         private readonly StringBuilder _output = new StringBuilder();
 
+        // name: a program in out/, or the full path of a program's folder (a copy of one, see Copy).
         public AppRun(string name, params string[] extras)
         {
             var start = new ProcessStartInfo("dotnet") { WorkingDirectory = Root, RedirectStandardInput = true, RedirectStandardOutput = true, RedirectStandardError = true };
-            start.ArgumentList.Add(Path.Combine("out", name, name + ".dll"));
+            start.ArgumentList.Add(Path.Combine("out", name, Path.GetFileName(name) + ".dll"));
             foreach (string extra in extras)
                 start.ArgumentList.Add(extra);
             _process = Process.Start(start);
@@ -30,6 +31,8 @@ namespace Tests
             _process.BeginOutputReadLine();
             _process.BeginErrorReadLine();
         }
+
+        public int Id => _process.Id;
 
         public string Output
         {
@@ -74,6 +77,16 @@ namespace Tests
 
         // Runs the program with these host events to its end.
         public static string Run(string name, string[] extras, params string[] lines) => new AppRun(name, extras).Send(lines).Finish();
+
+        // A copy of the program's folder in a new temporary folder, away from the other installed apps; returns its path.
+        public static string Copy(string name)
+        {
+            string copy = Path.Combine(Directory.CreateTempSubdirectory().FullName, name);
+            Directory.CreateDirectory(copy);
+            foreach (string file in Directory.GetFiles(Path.Combine(Root, "out", name)))
+                File.Copy(file, Path.Combine(copy, Path.GetFileName(file)));
+            return copy;
+        }
 
         private static string FindRoot()
         {

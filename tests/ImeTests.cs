@@ -10,7 +10,8 @@ using Tizen.NUI.Components;
 
 namespace Tests
 {
-    // 011 IMESample: taps on the keys of the FULL_PORT layout (key centres) commit text and send keys to the input method.
+    // 011 IMESample: taps on the keys of the FULL_PORT layout, or FULL_LAND on a landscape screen (key centres), commit text
+    // and send keys to the input method.
     public class ImeTests
     {
         private const string Q = "tap 60 96", A = "tap 114 253", Shift = "tap 83 410", Layout = "tap 83 567";
@@ -37,6 +38,16 @@ namespace Tests
             string output = AppRun.Run("IMESample", new string[0], "tap 532 567", "tap 852 567", "tap 213 567", "tap 981 410", "tap 981 567");
 
             StringAssert.EndsWith("host: commit  \nhost: commit .\nhost: commit Dev\nhost: key BackSpace\nhost: key Return", output.TrimEnd());
+        }
+
+        [Test]
+        public void LandscapeScreenShowsTheLandscapeLayout()
+        {
+            string ime = AppRun.Copy("IMESample");
+            File.AppendAllText(Path.Combine(ime, "information.ini"), "http://tizen.org/feature/screen.width=1920\nhttp://tizen.org/feature/screen.height=1080\n");
+            string output = AppRun.Run(ime, new string[0], "tap 100 67", "tap 290 67", "tap 150 277", "tap 100 67", "tap 900 382", "tap 1770 277", "tap 1770 382", "tap 100 600");
+
+            StringAssert.EndsWith("host: commit q\nhost: commit w\nhost: commit Q\nhost: commit  \nhost: key BackSpace\nhost: key Return\nhost: no button for: tap 100 600", output.TrimEnd());
         }
 
         [TestCase("IME_KEYBOARD_LAYOUT_QWERTY_PORT")]

@@ -1,6 +1,7 @@
 // Stand-in for the Tizen host itself: launches the app with the extras given on the command line, then
 // reads one host event a line from standard input until "exit", the end of input or the app's Exit().
-// What the host reports (a reply to the launcher, a message to another app, ...) it prints as "host: ...".
+// What the host reports (a reply to the launcher, a message to another app, ...) it prints as "host: ...", among it
+// a line it cannot read (an unknown event, or a value it cannot parse); then it goes on with the next line.
 using System;
 using System.Collections.Generic;
 using System.Threading;
@@ -57,6 +58,23 @@ namespace Tizen.Applications
             app.Terminate();
         }
 
+        // A host event line that another program sends (a widget service request), handled on the app's loop.
+        internal static void Event(string line) => Post(() => Handle(Application.Current, line.Split(' ', StringSplitOptions.RemoveEmptyEntries)));
+
+        // One host event; a line that the app's kind has no event for, or whose values the host cannot read, is reported.
+        private static void Handle(Application app, string[] words)
+        {
+            try
+            {
+                if (!app.HandleEvent(words[0], words[1..]))
+                    Print("unknown event: " + string.Join(" ", words));
+            }
+            catch (Exception e) when (e is FormatException || e is ArgumentException || e is OverflowException || e is IndexOutOfRangeException)
+            {
+                Print("cannot read: " + string.Join(" ", words));
+            }
+        }
+
         private static void ReadInput()
         {
             string line;
@@ -88,11 +106,7 @@ namespace Tizen.Applications
                             return null;
                         if (words.Length == 0)
                             continue;
-                        return () =>
-                        {
-                            if (!app.HandleEvent(words[0], words[1..]))
-                                Print("unknown event: " + string.Join(" ", words));
-                        };
+                        return () => Handle(app, words);
                     }
                     if (_exiting)
                         return null;

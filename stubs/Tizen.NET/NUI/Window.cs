@@ -1,5 +1,6 @@
-// Stand-in for Tizen.NUI.Window and Key: a window keeps its size, color and views (the screen window is 1080x1920 at
-// 72 DPI); the host's "key", "click" and "tap" lines act on it (a KeyEvent Down then Up; a Button's Clicked).
+// Stand-in for Tizen.NUI.Window and Key: a window keeps its size, color and views (the screen window has the device's
+// screen size, Tizen's screen.width and screen.height keys in information.ini, 1080x1920 when absent; 72 DPI); the host's
+// "key", "click" and "tap" lines act on it (a KeyEvent Down then Up; a Button's Clicked).
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -40,7 +41,7 @@ namespace Tizen.NUI
             public Key Key { get; }
         }
 
-        public static Window Instance => _instance ??= new Window(1080, 1920);
+        public static Window Instance => _instance ??= new Window(Screen("width", 1080), Screen("height", 1920));
 
         public event EventHandler<KeyEventArgs> KeyEvent;
 
@@ -52,6 +53,8 @@ namespace Tizen.NUI
         public void Add(View view) => _root.Add(view);
 
         public void Remove(View view) => _root.Remove(view);
+
+        private static int Screen(string side, int absent) => Tizen.System.Information.TryGetValue("http://tizen.org/feature/screen." + side, out int size) ? size : absent;
 
         internal void PressKey(string name)
         {
