@@ -27,13 +27,13 @@ namespace Tests
         [TestCase("WidgetCtrlSample2")]
         [TestCase("WidgetCtrlSample.Tizen")]
         [TestCase("WidgetCtrlSample1.Tizen")]
-        public void WidgetInstanceLivesThroughPauseResumeResize(string name)
+        public void WidgetInstanceLivesThroughPauseResumeResizeUpdate(string name)
         {
-            string output = AppRun.Run(name, new[] { "ImageIdx", "1" }, "pause", "resume", "resize 200 100");
+            string output = AppRun.Run(name, new[] { "ImageIdx", "1" }, "pause", "resume", "resize 200 100", "update true text bye");
 
             string tag = "/org.tizen.example." + name + ": ";
             Assert.AreEqual("W" + tag + "OnCreate - w(360), h(360)\nD" + tag + "OnResume\nD" + tag + "OnPause\nD" + tag + "OnResume\nD" + tag
-                + "OnResize - w(200), h(100)\nD" + tag + "OnPause\nD" + tag + "OnDestroy", output.Replace("\r", "").Trim());
+                + "OnResize - w(200), h(100)\nD" + tag + "OnUpdate - isForce(True)\nD" + tag + "OnPause\nD" + tag + "OnDestroy", output.Replace("\r", "").Trim());
         }
     }
 }

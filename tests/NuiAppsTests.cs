@@ -1,3 +1,4 @@
+using System.Diagnostics;
 using System.Linq;
 using System.Text.RegularExpressions;
 using NUnit.Framework;
@@ -18,11 +19,12 @@ namespace Tests
         }
 
         [Test]
-        public void NuiManualTestsPassEachLifeCycleStepAndExitOnBackKey()
+        public void NuiManualTestsPassEachLifeCycleStepSkipBadLinesAndExitOnBackKey()
         {
-            string output = new AppRun("NUIApplicationsManualTests").Send("pause", "resume", "locale ko_KR", "lowmemory SoftWarning", "key XF86Back").WaitFor("[OnTerminate][NUIApplication] Pass").Finish();
+            string output = new AppRun("NUIApplicationsManualTests").Send("pause", "resume", "lowmemory Bogus", "tap a b", "locale ko_KR", "lowmemory SoftWarning", "key XF86Back").WaitFor("[OnTerminate][NUIApplication] Pass").Finish();
 
             StringAssert.StartsWith("I/Tag: ========== Hello, ImageSample ==========", output);
+            StringAssert.Contains("host: cannot read: lowmemory Bogus\nhost: cannot read: tap a b\nE/TCT: [TestCase][OnLocaleChanged]", output);
             Assert.That(TestCases(output), Is.EqualTo(new[] { "OnPreCreate", "OnCreate", "OnAppControlReceived", "OnResume", "OnPause", "OnResume", "OnLocaleChanged", "OnLowMemory", "OnPause", "OnTerminate" }));
         }
 
@@ -45,41 +47,75 @@ namespace Tests
         [TestCase("WidgetBaseApp", "org.tizen.example.WidgetBaseApp.Tizen")]
         public void WidgetMultiButtonsReachItsOwnInstance(string name, string appId)
         {
-            string output = AppRun.Run(name, new string[0], "click GetInstances Test", "click InstanceId Test", "click ChangeContent Test", "click Exit Test", "click SetTitle Test", "pause", "resume");
-            string w = "\nW/" + name + ": ";
+            var run = new AppRun(name);
+            string output = run.Send("click GetInstances Test", "click InstanceId Test", "click ChangeContent Test", "click Exit Test", "click SetTitle Test", "update false", "pause", "resume").Finish();
+            string w = "\nW/" + name + ": ", id = appId + ":" + run.Id;
 
-            StringAssert.Contains("instance count :1" + w + "instance " + appId + ":1" + w + "GetInstances done", output);
-            StringAssert.Contains("InstanceId done : " + appId + ":1", output);
-            StringAssert.Contains("ChangeContent done" + w + "OnUpdate - isForce(1)" + w + "Exit Deprecated : please press back key" + w + "SetTitle Deprecated", output);
+            StringAssert.Contains("instance count :1" + w + "instance " + id + w + "GetInstances done", output);
+            StringAssert.Contains("InstanceId done : " + id, output);
+            StringAssert.Contains("ChangeContent done" + w + "OnUpdate - isForce(1)" + w + "Exit Deprecated : please press back key" + w + "SetTitle Deprecated" + w + "OnUpdate - isForce(0)", output);
             StringAssert.EndsWith("OnResume !!!!" + w + "instance count :1" + w + "OnUpdate - isForce(1)" + w + "OnPause" + w + "OnTerminate", output.TrimEnd());
         }
 
         [Test]
-        public void WidgetMulti2SeesNoWidgetMultiInstances()
+        public void WidgetMulti2ReachesTheWidgetMultiProgramWhileItRuns()
         {
-            string output = AppRun.Run("WidgetMulti2", new string[0], "click ChangePeriod Test", "click GetContent Test");
+            var multi = new AppRun("WidgetMulti").WaitFor("OnResume !!!!");
+            var multi2 = new AppRun("WidgetMulti2").Send("click GetContent Test", "click ChangePeriod Test").WaitFor("ChangePeriod done");
+            string updates = multi.WaitFor("OnUpdate - isForce(0)", 5).Finish();
+            string output = multi2.Send("click GetContent Test").Finish();
 
-            StringAssert.Contains("instance count :0\nW/WidgetMulti2: instance count :0\nW/WidgetMulti2: ChangePeriod done\nW/WidgetMulti2: instance count :0\nW/WidgetMulti2: OnPause", output);
+            StringAssert.Contains("instance count :1\nW/WidgetMulti: OnUpdate - isForce(1)\nW/WidgetMulti: OnUpdate - isForce(1)\nW/WidgetMulti: OnUpdate - isForce(0)", updates);
+            StringAssert.Contains("OnResume !!!!\nW/WidgetMulti2: instance count :1\nW/WidgetMulti2: instance count :1\nW/WidgetMulti2: GetContent done\nW/WidgetMulti2: instance count :1\nW/WidgetMulti2: ChangePeriod done\nW/WidgetMulti2: instance count :0\nW/WidgetMulti2: OnPause", output);
             StringAssert.DoesNotContain("exception", output);
         }
 
-        // Needs the widget app built into out/ (its label is the view's Title). The tap goes through 022's button box.
+        // The viewer runs the widget app built into out/ (its label is the view's Title) as its own program, whose lines
+        // appear in the viewer's output. The tap goes through 022's button box.
         [TestCase("WidgetViewWearableSample", "WidgetApplicationWearableSample", "tap 140 210")]
         [TestCase("WidgetViewSample", "WidgetApplicationSample", "tap 10 1730")]
-        public void WidgetViewerAddsChecksAndDeletesTheView(string name, string widget, string tapPause)
+        public void WidgetViewerRunsItsWidgetThroughPauseResumeResizeAndDelete(string name, string widget, string tapPause)
         {
-            string output = AppRun.Run(name, new string[0], "click Add", tapPause, "click Resume", "click Resize", "click Delete", "key XF86Back");
+            var run = new AppRun(name).Send("click Add").WaitFor("Get content string 1").WaitFor("[OnResume][Widget] Pass");
+            string output = run.Send(tapPause, "click Resume", "click Resize", "click Delete").WaitFor("[WidgetDeleted][WidgetView] Pass").Send("key XF86Back").Finish();
 
-            StringAssert.Contains("widget view Title: " + widget + "\nE/TCT: [TestCase][Title][WidgetView] Pass", output);
-            StringAssert.Contains("[Effect][WidgetView] Pass\nF/NUIWidget: Widget view has been created!\nF/NUIWidget: Widget view added triggered\nE/TCT: [TestCase][WidgetAdded][WidgetView] Pass", output);
-            StringAssert.Contains("[PauseWidget][WidgetView] Pass", output);
-            StringAssert.Contains("[WidgetStateFaulted][WidgetView] Pass\nF/NUIWidget: Widget view has been resumed!\nF/NUIWidget: Widget view has been resized!", output);
-            StringAssert.Contains("[TerminateWidget][WidgetView] Pass\nF/NUIWidget: Widget view has been removed!\nF/NUIWidget: ", output);
-            StringAssert.Contains("[WidgetDeleted][WidgetView] Pass\nI/Key: XF86Back", output);
-            Assert.That(Regex.Matches(output, "Pass").Count, Is.EqualTo(23));
+            StringAssert.Contains("widget view Title: " + widget + "\n", output);
+            StringAssert.Contains("F/NUIWidget: Widget Instance is OnCreate! {\"ImageIdx\":\"1\"}\n", output);
+            Assert.That(string.Join(" ", TestCases(output, "WidgetView(?:Manager)?")), Is.EqualTo("WidgetView WidgetViewManager AddWidget WidgetID InstanceID ContentInfo Title "
+                + "UpdatePeriod LoadingText RetryText Effect WidgetAdded WidgetViewEventArgs WidgetViewEventArgs.WidgetView WidgetContentUpdated PauseWidget ResumeWidget "
+                + "ActivateFaultedWidget Preview WidgetStateFaulted PermanentDelete CancelTouchEvent TerminateWidget WidgetDeleted"));
+            StringAssert.StartsWith("OnCreate OnUpdate OnResume", string.Join(" ", TestCases(output, "Widget")));
+            StringAssert.EndsWith("OnPause OnUpdate OnResume OnResize OnPause OnTerminate", string.Join(" ", TestCases(output, "Widget")));
             StringAssert.DoesNotContain("Fail", output);
         }
 
-        private static string[] TestCases(string output) => Regex.Matches(output, @"\[TestCase\]\[(\w+)\]").Select(m => m.Groups[1].Value).ToArray();
+        [Test]
+        public void WidgetViewerEndEndsItsWidgetProgram()
+        {
+            string output = new AppRun("WidgetViewWearableSample").Send("click Add").WaitFor("[OnResume][Widget] Pass").Send("key XF86Back").Finish();
+
+            StringAssert.Contains("[OnTerminate][Widget] Pass", output.Substring(output.IndexOf("I/Key: XF86Back")));
+        }
+
+        [Test]
+        public void WidgetViewerTellsOfAWidgetProgramEndingOnItsOwn()
+        {
+            var run = new AppRun("WidgetViewSample").Send("click Add").WaitFor("[OnResume][Widget] Pass");
+            Process.GetProcessById(int.Parse(Regex.Match(run.Output, @"InstanceID: \S+:(\d+)").Groups[1].Value)).Kill();
+            string output = run.WaitFor("[WidgetFaulted][WidgetView] Pass").Finish();
+
+            StringAssert.DoesNotContain("[WidgetDeleted]", output);
+        }
+
+        [Test]
+        public void WidgetViewerWithoutItsWidgetAppInstalledHasItsCreationAborted()
+        {
+            string output = AppRun.Run(AppRun.Copy("WidgetViewSample"), new string[0], "click Add");
+
+            StringAssert.Contains("[WidgetCreationAborted][WidgetView] Pass", output);
+            StringAssert.DoesNotContain("[WidgetAdded]", output);
+        }
+
+        private static string[] TestCases(string output, string suffix = "\\w+") => Regex.Matches(output, @"\[TestCase\]\[([\w.]+)\]\[" + suffix + @"\]").Select(m => m.Groups[1].Value).ToArray();
     }
 }

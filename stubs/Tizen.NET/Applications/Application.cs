@@ -115,6 +115,9 @@ namespace Tizen.Applications
                 case "lowbattery":
                     OnLowBattery(new LowBatteryEventArgs(Enum.Parse<LowBatteryStatus>(words[0])));
                     return true;
+                case "update" when this is IWidgetInstance widget:
+                    widget.Update(Host.AppControl(words[1..]).ExtraData.ToBundle(), bool.Parse(words[0]));
+                    return true;
                 case "enable":
                 case "disable":
                     ApplicationManager.Raise(words[0], verb == "enable");

@@ -24,11 +24,13 @@ namespace Tizen.Applications
 
         internal static ApplicationInfo Own { get; } = new ApplicationInfo(AppContext.BaseDirectory);
 
+        // The device's app folder: out/, where this program's own folder is.
+        internal static string Apps { get; } = Path.GetDirectoryName(Path.GetFullPath(AppContext.BaseDirectory).TrimEnd('/'));
+
         // The installed app of that id (a folder of out/ with its manifest), or null.
         internal static ApplicationInfo Find(string applicationId)
         {
-            string apps = Path.GetDirectoryName(Path.GetFullPath(AppContext.BaseDirectory).TrimEnd('/'));
-            return Directory.GetDirectories(apps).Where(d => File.Exists(Path.Combine(d, "tizen-manifest.xml")))
+            return Directory.GetDirectories(Apps).Where(d => File.Exists(Path.Combine(d, "tizen-manifest.xml")))
                 .Select(d => new ApplicationInfo(d + "/")).FirstOrDefault(a => a.ApplicationId == applicationId);
         }
 

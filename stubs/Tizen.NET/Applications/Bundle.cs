@@ -1,6 +1,7 @@
 // Stand-in for Tizen.Applications.Bundle: string items, encoded as a JSON object that Decode reverses.
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using System.Text.Encodings.Web;
 using System.Text.Json;
 
@@ -16,6 +17,9 @@ namespace Tizen.Applications
         public object GetItem(string key) => _items[key];
 
         public T GetItem<T>(string key) => (T)(object)_items[key];
+
+        // Its items as key value words (the form of launch extras and host event lines).
+        internal IEnumerable<string> Words => _items.SelectMany(item => new[] { item.Key, item.Value });
 
         public string Encode() => JsonSerializer.Serialize(_items, Options);
 

@@ -1,5 +1,6 @@
 // Stand-in for Tizen.Applications.WidgetApplication and WidgetBase: at launch the app creates its one widget instance of the given
-// type (content: the launch extras as a Bundle; a 360x360 ElmSharp window); pause/resume, "resize W H", "key NAME" and the end reach it.
+// type (content: the launch extras as a Bundle; a 360x360 ElmSharp window), known to the device's widget service; pause/resume,
+// "resize W H", "update true|false [key value]...", "key NAME" and the end reach it.
 using System;
 using ElmSharp;
 
@@ -13,7 +14,7 @@ namespace Tizen.Applications
 
     public abstract class WidgetBase
     {
-        public Window Window { get; } = new Window(360, 360);
+        public Window Window { get; } = new Window(WidgetService.Size.Width, WidgetService.Size.Height);
 
         public virtual void OnCreate(Bundle content, int w, int h)
         {
@@ -40,7 +41,7 @@ namespace Tizen.Applications
         }
     }
 
-    public class WidgetApplication : UIApplication
+    public class WidgetApplication : UIApplication, IWidgetInstance
     {
         private readonly Type _widgetType;
         private WidgetBase _instance;
@@ -61,8 +62,13 @@ namespace Tizen.Applications
             }
             _content = appControl.ExtraData.ToBundle();
             _instance = (WidgetBase)Activator.CreateInstance(_widgetType);
+            WidgetService.Serve(this);
             _instance.OnCreate(_content, _instance.Window.Width, _instance.Window.Height);
         }
+
+        string IWidgetInstance.Content => _content.Encode();
+
+        void IWidgetInstance.Update(Bundle content, bool force) => _instance.OnUpdate(_content = content, force);
 
         internal override void Foreground()
         {

@@ -1,8 +1,8 @@
-// Stand-in for Tizen.Applications.WidgetControl: in-process only, the instances of a widget app are the NUI widget
-// instances running in this program when it is that app; ChangeContent reaches the instance's OnUpdate on the app's loop.
+// Stand-in for Tizen.Applications.WidgetControl: the running instances of a widget app wherever they run, reached through
+// the device's widget service (WidgetService.cs); ChangeContent reaches the instance's OnUpdate on its program's loop.
 using System.Collections.Generic;
+using System.Globalization;
 using System.Linq;
-using Tizen.NUI;
 
 namespace Tizen.Applications
 {
@@ -12,25 +12,19 @@ namespace Tizen.Applications
 
         public WidgetControl(string widgetId) => _widgetId = widgetId;
 
-        public IEnumerable<Instance> GetInstances() => Widget.Running.Where(w => _widgetId == ApplicationInfo.Own.ApplicationId).Select(w => new Instance(w)).ToList();
+        public IEnumerable<Instance> GetInstances() => WidgetService.Instances(_widgetId).Select(id => new Instance(id)).ToList();
 
         public class Instance
         {
-            private readonly Widget _widget;
+            internal Instance(string id) => Id = id;
 
-            internal Instance(Widget widget) => _widget = widget;
+            public string Id { get; }
 
-            public string Id => _widget.Id;
+            public void ChangeContent(Bundle data, bool force) => WidgetService.Send(Id, "update " + force + " " + string.Join(" ", data.Words));
 
-            public void ChangeContent(Bundle data, bool force)
-            {
-                string contentInfo = data.Encode();
-                Host.Post(() => _widget.Update(contentInfo, force));
-            }
+            public void ChangePeriod(double period) => WidgetService.Send(Id, "period " + period.ToString(CultureInfo.InvariantCulture));
 
-            public void ChangePeriod(double period) => _widget.Period = period;
-
-            public Bundle GetContent() => Bundle.Decode(_widget.ContentInfo);
+            public Bundle GetContent() => Bundle.Decode(WidgetService.Send(Id, "content"));
         }
     }
 }

@@ -1,8 +1,8 @@
 // Stand-in for Tizen.NUI.NUIApplication, NUIWidgetApplication and Widget: the UI life cycle of Application.cs plus the
 // host's "key NAME", "click TEXT", "tap X Y" on the app's window; a widget app creates its one widget instance at
-// launch (a 360x360 window, the launch extras as its content), passes pause/resume/exit on and resizes it on "resize W H".
+// launch (a 360x360 window, the launch extras as its content), makes it known to the device's widget service, passes
+// pause/resume/exit on, resizes it on "resize W H" and updates it on "update true|false [key value]...".
 using System;
-using System.Collections.Generic;
 using System.Globalization;
 using Tizen.Applications;
 using Tizen.NUI.Components;
@@ -38,7 +38,7 @@ namespace Tizen.NUI
         }
     }
 
-    public class NUIWidgetApplication : NUIApplication
+    public class NUIWidgetApplication : NUIApplication, IWidgetInstance
     {
         private readonly Type _widgetType;
         private Widget _widget;
@@ -55,8 +55,13 @@ namespace Tizen.NUI
                 return;
             }
             _widget = (Widget)Activator.CreateInstance(_widgetType);
-            _widget.Create(ApplicationInfo.ApplicationId + ":1", appControl.ExtraData.ToBundle().Encode(), new Window(360, 360));
+            WidgetService.Serve(this);
+            _widget.Create(appControl.ExtraData.ToBundle().Encode(), new Window(WidgetService.Size.Width, WidgetService.Size.Height));
         }
+
+        string IWidgetInstance.Content => _widget.ContentInfo;
+
+        void IWidgetInstance.Update(Bundle content, bool force) => _widget.Update(content.Encode(), force);
 
         internal override void Foreground()
         {
@@ -87,21 +92,20 @@ namespace Tizen.NUI
 
     public abstract class Widget
     {
-        // The widget instances running in this program.
-        internal static readonly List<Widget> Running = new List<Widget>();
-
         public enum TerminationType
         {
             Permanent,
             Temporary,
         }
 
-        internal string Id { get; private set; }
         internal Window Window { get; private set; }
         internal string ContentInfo { get; private set; }
-        internal double Period { get; set; }
 
-        public void SetContentInfo(string contentInfo) => ContentInfo = contentInfo;
+        public void SetContentInfo(string contentInfo)
+        {
+            ContentInfo = contentInfo;
+            WidgetService.ContentSet(contentInfo);
+        }
 
         protected virtual void OnCreate(string contentInfo, Window window)
         {
@@ -127,12 +131,10 @@ namespace Tizen.NUI
         {
         }
 
-        internal void Create(string id, string contentInfo, Window window)
+        internal void Create(string contentInfo, Window window)
         {
-            Id = id;
             ContentInfo = contentInfo;
             Window = window;
-            Running.Add(this);
             OnCreate(contentInfo, window);
         }
 
@@ -146,12 +148,12 @@ namespace Tizen.NUI
             OnResize(Window);
         }
 
-        internal void Update(string contentInfo, bool force) => OnUpdate(contentInfo, force ? 1 : 0);
-
-        internal void Terminate()
+        internal void Update(string contentInfo, bool force)
         {
-            Running.Remove(this);
-            OnTerminate(ContentInfo, TerminationType.Temporary);
+            ContentInfo = contentInfo;
+            OnUpdate(contentInfo, force ? 1 : 0);
         }
+
+        internal void Terminate() => OnTerminate(ContentInfo, TerminationType.Temporary);
     }
 }
