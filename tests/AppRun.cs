@@ -26,8 +26,9 @@ namespace Tests
             foreach (string extra in extras)
                 start.ArgumentList.Add(extra);
             _process = Process.Start(start);
-            _process.OutputDataReceived += (s, e) => { lock (_output) _output.AppendLine(e.Data); };
-            _process.ErrorDataReceived += (s, e) => { lock (_output) _output.AppendLine(e.Data); };
+            // Null ends a stream, and one stream may end before the other's last lines are read: it is no line.
+            _process.OutputDataReceived += (s, e) => { if (e.Data != null) lock (_output) _output.AppendLine(e.Data); };
+            _process.ErrorDataReceived += (s, e) => { if (e.Data != null) lock (_output) _output.AppendLine(e.Data); };
             _process.BeginOutputReadLine();
             _process.BeginErrorReadLine();
         }
