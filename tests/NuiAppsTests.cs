@@ -1,4 +1,5 @@
 using System.Diagnostics;
+using System.IO;
 using System.Linq;
 using System.Text.RegularExpressions;
 using NUnit.Framework;
@@ -107,10 +108,15 @@ namespace Tests
             StringAssert.DoesNotContain("[WidgetDeleted]", output);
         }
 
-        [Test]
-        public void WidgetViewerWithoutItsWidgetAppInstalledHasItsCreationAborted()
+        // Also on a device whose information lacks the widget feature: a key that cannot be read is no "not supported".
+        [TestCase(false)]
+        [TestCase(true)]
+        public void WidgetViewerWithoutItsWidgetAppInstalledHasItsCreationAborted(bool withoutFeatureKey)
         {
-            string output = AppRun.Run(AppRun.Copy("WidgetViewSample"), new string[0], "click Add");
+            string viewer = AppRun.Copy("WidgetViewSample"), information = Path.Combine(viewer, "information.ini");
+            if (withoutFeatureKey)
+                File.WriteAllLines(information, File.ReadAllLines(information).Where(line => !line.Contains("shell.appwidget")));
+            string output = AppRun.Run(viewer, new string[0], "click Add");
 
             StringAssert.Contains("[WidgetCreationAborted][WidgetView] Pass", output);
             StringAssert.DoesNotContain("[WidgetAdded]", output);

@@ -53,6 +53,7 @@ namespace WidgetViewSample
             }
             else
             {
+                isWidgetSupported = true; // a key that cannot be read counts as supported, here and in the buttons
                 _viewManager = new WidgetViewManager(this, ApplicationInfo.ApplicationId);
             }
 
@@ -337,7 +338,7 @@ namespace WidgetViewSample
                 }
 
                 PropertyMap effect = new PropertyMap();
-                retryText.Add("shader", new PropertyValue("ShaderText"));
+                effect.Add("shader", new PropertyValue("ShaderText"));
                 _widgetView.Effect = effect;
                 Log.Fatal("NUIWidget", "widget view set effect: ShaderText");
                 if (_widgetView.Effect != null)
@@ -440,14 +441,13 @@ namespace WidgetViewSample
                 try
                 {
                     _widgetView.ActivateFaultedWidget();
+                    Log.Error("TCT", "[TestCase][ActivateFaultedWidget][WidgetView] Pass");
                 }
                 catch (Exception ex)
                 {
                     Log.Error("TCT", "[TestCase] Caught Exception" + ex.ToString());
                     Log.Error("TCT", "[TestCase][ActivateFaultedWidget][WidgetView] Fail");
                 }
-
-                Log.Error("TCT", "[TestCase][ActivateFaultedWidget][WidgetView] Pass");
 
                 value = _widgetView.Preview;
                 if (value)

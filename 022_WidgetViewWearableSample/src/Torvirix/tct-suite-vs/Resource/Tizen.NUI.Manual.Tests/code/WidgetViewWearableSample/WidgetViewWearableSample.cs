@@ -259,7 +259,7 @@ namespace WidgetViewSample
                     Tizen.Log.Error("TCT", "[TestCase][RetryText][WidgetView] Fail");
                 }
                 PropertyMap faultedState = new PropertyMap();
-                stateMap.Add("shader", new PropertyValue("ShaderText"));
+                faultedState.Add("shader", new PropertyValue("ShaderText"));
                 _widgetView.Effect = faultedState;
                 Tizen.Log.Fatal("NUIWidget","widget view set effect: "+"ShaderText");
                 PropertyMap getFaultedState = _widgetView.Effect;
@@ -337,13 +337,13 @@ namespace WidgetViewSample
                 try
                 {
                     _widgetView.ActivateFaultedWidget();
+                    Tizen.Log.Error("TCT", "[TestCase][ActivateFaultedWidget][WidgetView] Pass");
                 }
                 catch(Exception exception)
                 {
                     Tizen.Log.Error("TCT", "[TestCase] Caught Exception"+exception);
                     Tizen.Log.Error("TCT", "[TestCase][ActivateFaultedWidget][WidgetView] Fail");
                 }
-                Tizen.Log.Error("TCT", "[TestCase][ActivateFaultedWidget][WidgetView] Pass");
                 if(_widgetView.Preview)
                 {
                     Tizen.Log.Error("TCT", "[TestCase][Preview][WidgetView] Pass");
