@@ -158,6 +158,7 @@ internal static void LoadTestData()
     if (testDataLoaded)
         return;
 
+    NameC1.Add(new ContactsTestHelper.Property(18087938, NameFirstC1)/*CONTACTS_NAME_VIEW_PROPERTY_FIRST*/);
     NameC1.Add(new ContactsTestHelper.Property(18087939, NameLastC1)/*CONTACTS_NAME_VIEW_PROPERTY_LAST*/);
     NameC1.Add(new ContactsTestHelper.Property(18087940, NameAdditionC1)/*CONTACTS_NAME_VIEW_PROPERTY_ADDITION*/);
     NameC1.Add(new ContactsTestHelper.Property(18087941, NameSuffixC1)/*CONTACTS_NAME_VIEW_PROPERTY_SUFFIX*/);

@@ -110,7 +110,7 @@ namespace Tizen.MachineLearning.Train.Tests
 
         /// <summary>
         /// Wrong file path param
-        /// The dataset mode is NNTrainerDatasetMode.Test
+        /// The dataset mode is NNTrainerDatasetMode.Train
         /// Negative test case of AddFile
         /// </summary>
         [Test, Description("Add invalid data file to train dataset")]
@@ -126,7 +126,7 @@ namespace Tizen.MachineLearning.Train.Tests
             Assert.IsInstanceOf<Dataset>(dataset, "Should return dataset instance");
             try
             {
-                dataset.AddFile(NNTrainerDatasetMode.Test, "/invalid//opt/usr/home/owner/share/res/cifar/trainingSet.dat");
+                dataset.AddFile(NNTrainerDatasetMode.Train, "/invalid//opt/usr/home/owner/share/res/cifar/trainingSet.dat");
                 Assert.Fail("Should throw an exception");
             }
             catch (Exception e)
@@ -144,7 +144,7 @@ namespace Tizen.MachineLearning.Train.Tests
 
         /// <summary>
         /// Null param
-        /// The dataset mode is NNTrainerDatasetMode.Test
+        /// The dataset mode is NNTrainerDatasetMode.Train
         /// Negative test case of AddFile
         /// </summary>
         [Test, Description("Add null param to train dataset")]
@@ -160,7 +160,7 @@ namespace Tizen.MachineLearning.Train.Tests
             Assert.IsInstanceOf<Dataset>(dataset, "Should return dataset instance");
             try
             {
-                dataset.AddFile(NNTrainerDatasetMode.Test, null);
+                dataset.AddFile(NNTrainerDatasetMode.Train, null);
                 Assert.Fail("Should throw an exception");
             }
             catch (Exception e)
