@@ -18,7 +18,7 @@ namespace Tests
                 "Sender_GET", "Request_GET", "IsReplyRequested_CHECK", "Reply_SET_AND_GET" };
             var idle = new AppRun("ComponentPortTest");
             var run = new AppRun("ComponentPortTest", (Caller + "RequestReceived_CHECK").Split(' '));
-            string output = run.Send(commands.Select(c => "appcontrol " + Caller + c).ToArray()).Finish().Replace("\r", "");
+            string output = run.Send(commands.Select(c => "appcontrol " + Caller + c).Append("appcontrol").ToArray()).Finish().Replace("\r", "");
 
             var results = Regex.Matches(output, "host: message to org.tizen.example.ComponentPortTest.Tests port TestPort: (.*)").Select(m => m.Groups[1].Value);
             CollectionAssert.AreEqual(new[] { "RequestReceived_CHECK" }.Concat(commands).Select(c => "{\"command\":\"" + c + "\",\"result\":\"0\"}"), results);

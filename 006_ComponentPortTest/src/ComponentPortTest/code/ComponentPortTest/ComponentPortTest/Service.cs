@@ -312,6 +312,7 @@ namespace ServicePort
             catch
             {
                 Log.Warn("Failed to get extra data");
+                _command = string.Empty; // no command was given: the last launch's is not run again
             }
 
             if (!string.IsNullOrEmpty(_command))
