@@ -27,8 +27,9 @@ namespace Tests
                 start.ArgumentList.Add(extra);
             _process = Process.Start(start);
             // Null ends a stream, and one stream may end before the other's last lines are read: it is no line.
-            _process.OutputDataReceived += (s, e) => { if (e.Data != null) lock (_output) _output.AppendLine(e.Data); };
-            _process.ErrorDataReceived += (s, e) => { if (e.Data != null) lock (_output) _output.AppendLine(e.Data); };
+            DataReceivedEventHandler append = (s, e) => { if (e.Data != null) lock (_output) _output.AppendLine(e.Data); };
+            _process.OutputDataReceived += append;
+            _process.ErrorDataReceived += append;
             _process.BeginOutputReadLine();
             _process.BeginErrorReadLine();
         }
