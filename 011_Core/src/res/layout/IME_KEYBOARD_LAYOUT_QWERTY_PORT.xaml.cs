@@ -5,7 +5,7 @@ namespace IMESample
         public IME_KEYBOARD_LAYOUT_QWERTY_PORT()
         {
             InitializeComponent();
-            this.BindingContext = global::IMESample.MainViewModel.Instance;
+            this.BindingContext = MainViewModel.Instance;
         }
     }
 }
