@@ -24,7 +24,7 @@ namespace WidgetApp
         private static int width;
         private static int height;
 
-        private static string _widgetAppiD = "org.tizen.example.WidgetMulti.Tizen";
+        private static string _widgetAppId = "org.tizen.example.WidgetMulti.Tizen";
 
         protected override void OnCreate(string contentInfo, Window window)
         {
@@ -89,7 +89,7 @@ namespace WidgetApp
                 getInstancesButton.Clicked += GetInstances_Clicked;
                 window.Add(getInstancesButton);
 
-                _control = new WidgetControl(_widgetAppiD);
+                _control = new WidgetControl(_widgetAppId);
             }
             catch (Exception err)
             {

@@ -13,7 +13,7 @@ namespace WidgetApp
         private Button changePeriodButton = null;
         private Button getContentButton = null;
         private static WidgetControl _control;
-        private static string _widgetAppiD = "org.tizen.example.WidgetMulti.Tizen";
+        private static string _widgetAppId = "org.tizen.example.WidgetMulti.Tizen";
         private static int width;
         private static int height;
         protected override void OnCreate(string contentInfo, Tizen.NUI.Window window)
@@ -41,7 +41,7 @@ namespace WidgetApp
                 getContentButton.Clicked += GetContent_Clicked;
                 window.Add(getContentButton);
 
-                _control = new WidgetControl(_widgetAppiD);
+                _control = new WidgetControl(_widgetAppId);
             }
             catch (Exception e)
             {

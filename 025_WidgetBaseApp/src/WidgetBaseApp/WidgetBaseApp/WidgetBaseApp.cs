@@ -10,7 +10,7 @@ namespace WidgetApp
     class MyWidget : Tizen.NUI.Widget
     {
         private static string _logTag = "WidgetBaseApp";
-        private static string _widgetAppiD = "org.tizen.example.WidgetBaseApp.Tizen";
+        private static string _widgetAppId = "org.tizen.example.WidgetBaseApp.Tizen";
 
         private Tizen.NUI.Components.Button exitButton = null;
         private Tizen.NUI.Components.Button setContentButton = null;
@@ -94,7 +94,7 @@ namespace WidgetApp
                 window.Add(getInstancesButton);
                 #endregion
 
-                _control = new Tizen.Applications.WidgetControl(_widgetAppiD);
+                _control = new Tizen.Applications.WidgetControl(_widgetAppId);
 
 
             }

@@ -13,7 +13,7 @@ namespace Tizen.MachineLearning.Train.Tests
     [TestFixture, Description("Tizen.MachineLearning.Train.Dataset Test")]
     public class DatasetTests
     {
-        private bool _isMachineLeanringTrainSupported = false;
+        private bool _isMachineLearningTrainSupported = false;
         private const string TAG = "Tizen.MachineLearning.Train.Tests";
         private const string featureKey = "http://tizen.org/feature/machine_learning.training";
 
@@ -28,8 +28,8 @@ namespace Tizen.MachineLearning.Train.Tests
         public void Init()
         {
             TUnit.Write(TUnit.DEBUG, TAG, $"Preconditions for Tizen.MachineLearning.Train TEST");
-            Tizen.System.Information.TryGetValue(featureKey, out _isMachineLeanringTrainSupported);
-            if (_isMachineLeanringTrainSupported == false)
+            Tizen.System.Information.TryGetValue(featureKey, out _isMachineLearningTrainSupported);
+            if (_isMachineLearningTrainSupported == false)
             {
                 TUnit.Write(TUnit.DEBUG, TAG, "MachineLearning Train feature is not supported.");
                 Assert.Pass("MachineLearning Train feature is not supported.");
@@ -40,7 +40,7 @@ namespace Tizen.MachineLearning.Train.Tests
         public void Destroy()
         {
             TUnit.Write(TUnit.DEBUG, TAG, $"Postconditions for Tizen.MachineLearning.Train TEST");
-            if (_isMachineLeanringTrainSupported == true)
+            if (_isMachineLearningTrainSupported == true)
             {
             }
         }

@@ -17,7 +17,7 @@ namespace ServicePort
         private static string _remotePortName = string.Empty;
         private static MessagePort _messagePort;
 
-        private void OnMessageRecevied(object sender, MessageReceivedEventArgs args)
+        private void OnMessageReceived(object sender, MessageReceivedEventArgs args)
         {
             Log.Info("");
         }
@@ -83,7 +83,7 @@ namespace ServicePort
 
 
             _messagePort = new MessagePort("ServicePort", false);
-            _messagePort.MessageReceived += OnMessageRecevied;
+            _messagePort.MessageReceived += OnMessageReceived;
             _messagePort.Listen();
 
             return true;
@@ -347,7 +347,7 @@ namespace ServicePort
             if (_messagePort != null)
             {
                 _messagePort.StopListening();
-                _messagePort.MessageReceived -= OnMessageRecevied;
+                _messagePort.MessageReceived -= OnMessageReceived;
                 _messagePort.Dispose();
                 _messagePort = null;
             }
