@@ -135,8 +135,7 @@ namespace WidgetApp
         {
             try
             {
-                IEnumerable<Instance> instances1 = _control.GetInstances();
-                IList<Instance> instanceList = instances1 as IList<Instance>;
+                IList<Instance> instanceList = _control.GetInstances() as IList<Instance>;
 
                 Tizen.Log.Warn(_logTag, "instance count :" + instanceList.Count);
                 if (instanceList.Count > 0)
@@ -153,8 +152,7 @@ namespace WidgetApp
 
         void ChangeContent_Clicked(object sender, EventArgs e)
         {
-            IEnumerable<Instance> instances1 = _control.GetInstances();
-            IList<Instance> instanceList = instances1 as IList<Instance>;
+            IList<Instance> instanceList = _control.GetInstances() as IList<Instance>;
 
             Bundle data = new Bundle();
 
@@ -180,8 +178,7 @@ namespace WidgetApp
         {
             try
             {
-                IEnumerable<Instance> instances1 = _control.GetInstances();
-                IList<Instance> instanceList = instances1 as IList<Instance>;
+                IList<Instance> instanceList = _control.GetInstances() as IList<Instance>;
 
                 Tizen.Log.Warn(_logTag, "instance count :" + instanceList.Count);
 
@@ -201,8 +198,7 @@ namespace WidgetApp
         {
             try
             {
-                IEnumerable<Instance> instances1 = _control.GetInstances();
-                IList<Instance> instanceList = instances1 as IList<Instance>;
+                IList<Instance> instanceList = _control.GetInstances() as IList<Instance>;
 
                 Tizen.Log.Warn(_logTag, "instance count :" + instanceList.Count);
 
@@ -222,8 +218,7 @@ namespace WidgetApp
         {
             try
             {
-                IEnumerable<Instance> instances1 = _control.GetInstances();
-                IList<Instance> instanceList = instances1 as IList<Instance>;
+                IList<Instance> instanceList = _control.GetInstances() as IList<Instance>;
 
                 Tizen.Log.Warn(_logTag, "instance count :" + instanceList.Count);
 
@@ -251,8 +246,7 @@ namespace WidgetApp
             Tizen.Log.Warn(_logTag, "OnResume !!!!");
 
             // example
-            IEnumerable<Instance> instances1 = _control.GetInstances();
-            IList<Instance> instanceList = instances1 as IList<Instance>;
+            IList<Instance> instanceList = _control.GetInstances() as IList<Instance>;
             Bundle data = new Bundle();
             data.AddItem("key", "data");
             try

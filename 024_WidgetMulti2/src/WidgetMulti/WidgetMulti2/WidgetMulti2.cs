@@ -52,13 +52,12 @@ namespace WidgetApp
         {
             try
             {
-                IEnumerable<WidgetControl.Instance> info = _control.GetInstances();
-                IList<WidgetControl.Instance> instance = info as IList<WidgetControl.Instance>;
+                IList<WidgetControl.Instance> instanceList = _control.GetInstances() as IList<WidgetControl.Instance>;
 
-                Tizen.Log.Warn(_logTag, "instance count :" + instance.Count);
-                if (instance.Count > 0)
+                Tizen.Log.Warn(_logTag, "instance count :" + instanceList.Count);
+                if (instanceList.Count > 0)
                 {
-                    instance[0].ChangePeriod(2);
+                    instanceList[0].ChangePeriod(2);
                 }
                 Tizen.Log.Warn(_logTag, "ChangePeriod done");
             }
@@ -71,13 +70,12 @@ namespace WidgetApp
         {
             try
             {
-                IEnumerable<WidgetControl.Instance> info = _control.GetInstances();
-                IList<WidgetControl.Instance> instance = info as IList<WidgetControl.Instance>;
+                IList<WidgetControl.Instance> instanceList = _control.GetInstances() as IList<WidgetControl.Instance>;
 
-                Tizen.Log.Warn(_logTag, "instance count :" + instance.Count);
-                if (instance.Count > 0)
+                Tizen.Log.Warn(_logTag, "instance count :" + instanceList.Count);
+                if (instanceList.Count > 0)
                 {
-                    Bundle bundle = instance[0].GetContent();
+                    Bundle bundle = instanceList[0].GetContent();
                     Tizen.Log.Warn(_logTag, "GetContent done");
                 }
             }
@@ -98,17 +96,16 @@ namespace WidgetApp
             base.OnResume();
             Tizen.Log.Warn(_logTag, "OnResume !!!!");
 
-            IEnumerable<WidgetControl.Instance> info = _control.GetInstances();
-            IList<WidgetControl.Instance> instance = info as IList<WidgetControl.Instance>;
+            IList<WidgetControl.Instance> instanceList = _control.GetInstances() as IList<WidgetControl.Instance>;
 
             Bundle bundle = new Bundle();
             bundle.AddItem("key", "data");
             try
             {
-                Tizen.Log.Warn(_logTag, "instance count :" + instance.Count);
-                if (instance.Count > 0)
+                Tizen.Log.Warn(_logTag, "instance count :" + instanceList.Count);
+                if (instanceList.Count > 0)
                 {
-                    instance[0].ChangeContent(bundle, true);
+                    instanceList[0].ChangeContent(bundle, true);
                 }
             }
             catch (Exception e)

@@ -146,8 +146,7 @@ namespace WidgetApp
         {
             try
             {
-                var widget = _control.GetInstances();
-                var list = widget as IList<WidgetControl.Instance>;
+                var list = _control.GetInstances() as IList<WidgetControl.Instance>;
                 Tizen.Log.Warn(_logTag, "instance count :" + list.Count);
                 if (list.Count > 0)
                 {
@@ -163,8 +162,7 @@ namespace WidgetApp
 
         private void ChangeContent_Clicked(object sender, EventArgs e)
         {
-            var widget = _control.GetInstances();
-            var list = widget as IList<WidgetControl.Instance>;
+            var list = _control.GetInstances() as IList<WidgetControl.Instance>;
             Bundle updateBundle = new Bundle();
             updateBundle.AddItem("key", "ChangedData");
             Tizen.Log.Warn(_logTag, "instance count :" + list.Count);
@@ -187,8 +185,7 @@ namespace WidgetApp
         {
             try
             {
-                var widget = _control.GetInstances();
-                var list = widget as IList<WidgetControl.Instance>;
+                var list = _control.GetInstances() as IList<WidgetControl.Instance>;
                 Tizen.Log.Warn(_logTag, "instance count :" + list.Count);
                 if (list.Count > 0)
                 {
@@ -206,8 +203,7 @@ namespace WidgetApp
         {
             try
             {
-                var widget = _control.GetInstances();
-                var list = widget as IList<WidgetControl.Instance>;
+                var list = _control.GetInstances() as IList<WidgetControl.Instance>;
                 Tizen.Log.Warn(_logTag, "instance count :" + list.Count);
                 if (list.Count > 0)
                 {
@@ -224,8 +220,7 @@ namespace WidgetApp
         {
             try
             {
-                var widget = _control.GetInstances();
-                var list = widget as IList<WidgetControl.Instance>;
+                var list = _control.GetInstances() as IList<WidgetControl.Instance>;
                 Tizen.Log.Warn(_logTag, "instance count :" + list.Count);
                 foreach (var item in list)
                 {
@@ -254,8 +249,7 @@ namespace WidgetApp
             base.OnResume();
             Tizen.Log.Warn(_logTag, "OnResume !!!!");
 
-            var widget = _control.GetInstances();
-            var list = widget as IList<WidgetControl.Instance>;
+            var list = _control.GetInstances() as IList<WidgetControl.Instance>;
             Bundle updateBundle = new Bundle();
             updateBundle.AddItem("key", "data");
 
