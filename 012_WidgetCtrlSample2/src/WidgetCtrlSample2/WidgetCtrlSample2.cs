@@ -15,11 +15,11 @@ namespace WidgetApp
             try
             {
                 base.OnCreate(content, w, h);
-                Label labelBox = new Label(Window);
-                labelBox.Color = Color.White;
-                labelBox.Text = "<align=center>WidgetApp</align>";
-                labelBox.Resize(w, h);
-                labelBox.Show();
+                Label label = new Label(Window);
+                label.Color = Color.White;
+                label.Text = "<align=center>WidgetApp</align>";
+                label.Resize(w, h);
+                label.Show();
             }
             catch (Exception e)
             {

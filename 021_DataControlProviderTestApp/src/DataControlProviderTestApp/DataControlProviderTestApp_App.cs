@@ -43,7 +43,7 @@ namespace DataControlProviderTestApp
                     Log.Error(LogTag, "datacontrol " + bulkInsertData.GetData(i).GetItem<string>("test"));
                 }
 
-                BulkResultData test = new BulkResultData();
+                BulkResultData resultData = new BulkResultData();
                 foreach (string item in queryList)
                 {
                     Log.Error("gg", "provider !!! @@@@! OnBulkInsert " + item);
@@ -55,11 +55,11 @@ namespace DataControlProviderTestApp
                 temp2.AddItem("test", "test777");
                 Bundle temp3 = new Bundle();
                 temp3.AddItem("test", "test!!!!");
-                test.Add(temp1, 0);
-                test.Add(temp2, 0);
-                test.Add(temp3, 0);
+                resultData.Add(temp1, 0);
+                resultData.Add(temp2, 0);
+                resultData.Add(temp3, 0);
 
-                return new BulkInsertResult(test, true);
+                return new BulkInsertResult(resultData, true);
             }
 
             protected override DataChangeListenResult OnDataChangeListenRequest(string requestAppID)
@@ -110,8 +110,8 @@ namespace DataControlProviderTestApp
             protected override MapGetResult OnMapGet(string key)
             {
                 Log.Error(LogTag, "provider !!! @@@@! OnMapGet ");
-                string[] key1 = { "map1", "map2", "map3" };
-                return new MapGetResult(key1, true);
+                string[] values = { "map1", "map2", "map3" };
+                return new MapGetResult(values, true);
             }
 
             /// <summary>
@@ -163,11 +163,11 @@ namespace DataControlProviderTestApp
             protected override MapBulkAddResult OnMapBulkAdd(BulkData bulkAddData)
             {
                 Log.Error(LogTag, "provider !!! @@@@! OnMapBulkAdd ");
-                BulkResultData test = new BulkResultData();
+                BulkResultData resultData = new BulkResultData();
                 Bundle temp1 = new Bundle();
                 temp1.AddItem("test", "test333");
-                test.Add(temp1, 0);
-                return new MapBulkAddResult(test, true);
+                resultData.Add(temp1, 0);
+                return new MapBulkAddResult(resultData, true);
             }
         }
 
@@ -186,7 +186,7 @@ namespace DataControlProviderTestApp
                     Log.Error(LogTag, "datacontrol " + bulkInsertData.GetData(i).GetItem<string>("test"));
                 }
 
-                BulkResultData test = new BulkResultData();
+                BulkResultData resultData = new BulkResultData();
                 foreach (string item in queryList)
                 {
                     Log.Error(LogTag, "provider !!! @@@@! OnBulkInsert " + item);
@@ -198,11 +198,11 @@ namespace DataControlProviderTestApp
                 temp2.AddItem("test", "test777");
                 Bundle temp3 = new Bundle();
                 temp3.AddItem("test", "test!!!!");
-                test.Add(temp1, 0);
-                test.Add(temp2, 0);
-                test.Add(temp3, 0);
+                resultData.Add(temp1, 0);
+                resultData.Add(temp2, 0);
+                resultData.Add(temp3, 0);
 
-                return new BulkInsertResult(test, true);
+                return new BulkInsertResult(resultData, true);
             }
 
             protected override DataChangeListenResult OnDataChangeListenRequest(string requestAppID)
@@ -253,8 +253,8 @@ namespace DataControlProviderTestApp
             protected override MapGetResult OnMapGet(string key)
             {
                 Log.Error(LogTag, "provider !!! @@@@! OnMapGet ");
-                string[] key1 = { "map1", "map2", "map3" };
-                return new MapGetResult(key1, true);
+                string[] values = { "map1", "map2", "map3" };
+                return new MapGetResult(values, true);
             }
 
             /// <summary>
@@ -314,7 +314,7 @@ namespace DataControlProviderTestApp
                     Log.Error(LogTag, "datacontrol " + bulkInsertData.GetData(i).GetItem<string>("test"));
                 }
 
-                BulkResultData test = new BulkResultData();
+                BulkResultData resultData = new BulkResultData();
                 foreach (string item in queryList)
                 {
                     Log.Error(LogTag, "provider !!! @@@@! OnBulkInsert " + item);
@@ -326,11 +326,11 @@ namespace DataControlProviderTestApp
                 temp2.AddItem("test", "test777");
                 Bundle temp3 = new Bundle();
                 temp3.AddItem("test", "test!!!!");
-                test.Add(temp1, 0);
-                test.Add(temp2, 0);
-                test.Add(temp3, 0);
+                resultData.Add(temp1, 0);
+                resultData.Add(temp2, 0);
+                resultData.Add(temp3, 0);
 
-                return new BulkInsertResult(test, true);
+                return new BulkInsertResult(resultData, true);
             }
 
             protected override DataChangeListenResult OnDataChangeListenRequest(string requestAppID)
@@ -381,8 +381,8 @@ namespace DataControlProviderTestApp
             protected override MapGetResult OnMapGet(string key)
             {
                 Log.Error(LogTag, "provider !!! @@@@! OnMapGet ");
-                string[] key1 = { "map1", "map2", "map3" };
-                return new MapGetResult(key1, true);
+                string[] values = { "map1", "map2", "map3" };
+                return new MapGetResult(values, true);
             }
 
             /// <summary>

@@ -20,8 +20,8 @@ namespace WidgetApplicationSample
         {
             Tizen.Log.Fatal("NUIWidget", "Widget Instance is OnCreate! " + contentInfo);
             _content = Bundle.Decode(contentInfo);
-            string age = Convert.ToString(_content.GetItem("ImageIdx"));
-            Tizen.Log.Fatal("NUIWidget", "Widget Instance content info is " + age);
+            string imageIdx = Convert.ToString(_content.GetItem("ImageIdx"));
+            Tizen.Log.Fatal("NUIWidget", "Widget Instance content info is " + imageIdx);
             SetContentInfo(contentInfo);
             if (window.Size.Width > 1000)
             {
@@ -95,8 +95,8 @@ namespace WidgetApplicationSample
         {
             Tizen.Log.Fatal("NUIWidget", "Widget Instance OnUpdate! " + contentInfo);
             Bundle b = Bundle.Decode(contentInfo);
-            string age = Convert.ToString(b.GetItem("ImageIdx"));
-            Tizen.Log.Fatal("NUIWidget", "Widget Instance content info is " + age);
+            string imageIdx = Convert.ToString(b.GetItem("ImageIdx"));
+            Tizen.Log.Fatal("NUIWidget", "Widget Instance content info is " + imageIdx);
 	    Tizen.Log.Error("TCT", "[TestCase][OnUpdate][Widget] Pass");
             base.OnUpdate(contentInfo, force);
         }
