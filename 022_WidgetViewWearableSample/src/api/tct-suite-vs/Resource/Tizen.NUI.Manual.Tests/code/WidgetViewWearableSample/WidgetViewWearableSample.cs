@@ -258,12 +258,12 @@ namespace WidgetViewSample
                 {
                     Tizen.Log.Error("TCT", "[TestCase][RetryText][WidgetView] Fail");
                 }
-                PropertyMap faultedState = new PropertyMap();
-                faultedState.Add("shader", new PropertyValue("ShaderText"));
-                _widgetView.Effect = faultedState;
+                PropertyMap effect = new PropertyMap();
+                effect.Add("shader", new PropertyValue("ShaderText"));
+                _widgetView.Effect = effect;
                 Tizen.Log.Fatal("NUIWidget","widget view set effect: "+"ShaderText");
-                PropertyMap getFaultedState = _widgetView.Effect;
-                if(getFaultedState!=null)
+                PropertyMap getEffect = _widgetView.Effect;
+                if(getEffect!=null)
                 {
                     Tizen.Log.Error("TCT", "[TestCase][Effect][WidgetView] Pass");
                 }
@@ -281,8 +281,8 @@ namespace WidgetViewSample
             Tizen.Log.Error("TCT", "[TestCase][WidgetContentUpdated][WidgetView] Pass");
             string buffer = e.WidgetView.ContentInfo;
             Bundle content = Bundle.Decode(buffer);
-            string test = Convert.ToString(content.GetItem("ImageIdx"));
-            Tizen.Log.Fatal("NUIWidget","Get content string "+test);
+            string imageIdx = Convert.ToString(content.GetItem("ImageIdx"));
+            Tizen.Log.Fatal("NUIWidget","Get content string "+imageIdx);
         }
         private void OnDeleteBtnClicked(object sender, ClickedEventArgs e)
         {
