@@ -29,11 +29,11 @@ static void LoadTestData()
     if (testDataLoaded)
         return;
 
-    ImageC1.Add(new ContactsTestHelper.Property(31588354, 0)/*CONTACTS_IMAGE_VIEW_PROPERTY_TYPE*/);
+    ImageC1.Add(new ContactsTestHelper.Property(31588354, ImageTypeC1)/*CONTACTS_IMAGE_VIEW_PROPERTY_TYPE*/);
     ImageC1.Add(new ContactsTestHelper.Property(31719428, ContactsTestHelper.ImageC1)/*CONTACTS_IMAGE_VIEW_PROPERTY_PATH*/);
     ImageC1.Add(new ContactsTestHelper.Property(31522821, ImageIsDefaultC1)/*CONTACTS_IMAGE_VIEW_PROPERTY_IS_DEFAULT*/);
 
-    ImageC2.Add(new ContactsTestHelper.Property(31588354, 0)/*CONTACTS_IMAGE_VIEW_PROPERTY_TYPE*/);
+    ImageC2.Add(new ContactsTestHelper.Property(31588354, ImageTypeC2)/*CONTACTS_IMAGE_VIEW_PROPERTY_TYPE*/);
     ImageC2.Add(new ContactsTestHelper.Property(31719428, ContactsTestHelper.ImageC2)/*CONTACTS_IMAGE_VIEW_PROPERTY_PATH*/);
     ImageC2.Add(new ContactsTestHelper.Property(31522821, ImageIsDefaultC2)/*CONTACTS_IMAGE_VIEW_PROPERTY_IS_DEFAULT*/);
 
@@ -283,10 +283,10 @@ internal static void LoadTestData()
     if (testDataLoaded)
         return;
 
-    NumberC1.Add(new ContactsTestHelper.Property(19005442, 2)/*CONTACTS_NUMBER_VIEW_PROPERTY_TYPE*/);
+    NumberC1.Add(new ContactsTestHelper.Property(19005442, NumberTypeC1)/*CONTACTS_NUMBER_VIEW_PROPERTY_TYPE*/);
     NumberC1.Add(new ContactsTestHelper.Property(19136517, NumberDataC1)/*CONTACTS_NUMBER_VIEW_PROPERTY_NUMBER*/);
 
-    NumberC2.Add(new ContactsTestHelper.Property(19005442, 2)/*CONTACTS_NUMBER_VIEW_PROPERTY_TYPE*/);
+    NumberC2.Add(new ContactsTestHelper.Property(19005442, NumberTypeC2)/*CONTACTS_NUMBER_VIEW_PROPERTY_TYPE*/);
     NumberC2.Add(new ContactsTestHelper.Property(19136517, NumberDataC2)/*CONTACTS_NUMBER_VIEW_PROPERTY_NUMBER*/);
 
     NumberU1.Add(new ContactsTestHelper.Property(19005442, NumberTypeU1)/*CONTACTS_NUMBER_VIEW_PROPERTY_TYPE*/);
