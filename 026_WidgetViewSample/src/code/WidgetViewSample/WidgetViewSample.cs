@@ -218,8 +218,8 @@ namespace WidgetViewSample
             {
                 Log.Fatal("NUIWidget", "Widget view will creat!");
 
-                Bundle _bundle = new Bundle();
-                _bundle.AddItem("ImageIdx", "1");
+                Bundle bundle = new Bundle();
+                bundle.AddItem("ImageIdx", "1");
 
                 _widgetView = new WidgetView("test", "test", 100, 100, 0.0f);
 
@@ -243,7 +243,7 @@ namespace WidgetViewSample
                     Log.Error("TCT", "[TestCase][WidgetViewManager][WidgetViewManager] Fail");
                 }
 
-                _widgetView = _viewManager.AddWidget("org.tizen.example.WidgetApplicationSample", _bundle.Encode(), 600, 400, 0.0f);
+                _widgetView = _viewManager.AddWidget("org.tizen.example.WidgetApplicationSample", bundle.Encode(), 600, 400, 0.0f);
 
                 if (_widgetView)
                 {
