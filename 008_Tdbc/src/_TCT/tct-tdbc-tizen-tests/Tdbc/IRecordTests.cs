@@ -69,7 +69,7 @@ namespace Tizen.Data.Tdbc.Tests
                 var ret = record.GetString(0);
                 Assert.IsTrue(ret == "Test", "retString : " + ret);
             }
-            catch (Exception)
+            catch (Exception e) when (e is not AssertionException)
             {
                 Assert.True(false, "Unexpected exception is occured");
             }
@@ -95,7 +95,7 @@ namespace Tizen.Data.Tdbc.Tests
                 var ret = record.GetInt(1);
                 Assert.IsTrue(ret == 1234);
             }
-            catch (Exception)
+            catch (Exception e) when (e is not AssertionException)
             {
                 Assert.True(false, "Unexpected exception is occured");
             }
@@ -121,7 +121,7 @@ namespace Tizen.Data.Tdbc.Tests
                 var ret = record.GetDouble(2);
                 Assert.IsTrue(ret == 5.678);
             }
-            catch (Exception)
+            catch (Exception e) when (e is not AssertionException)
             {
                 Assert.True(false, "Unexpected exception is occured");
             }
@@ -147,7 +147,7 @@ namespace Tizen.Data.Tdbc.Tests
                 var ret = record.GetData(3);
                 Assert.IsNotNull(ret);
             }
-            catch (Exception)
+            catch (Exception e) when (e is not AssertionException)
             {
                 Assert.True(false, "Unexpected exception is occured");
             }
@@ -173,7 +173,7 @@ namespace Tizen.Data.Tdbc.Tests
                 var ret = record.GetBool(4);
                 Assert.IsTrue(ret, "retData : " + ret);
             }
-            catch (Exception)
+            catch (Exception e) when (e is not AssertionException)
             {
                 Assert.True(false, "Unexpected exception is occured");
             }
@@ -198,7 +198,7 @@ namespace Tizen.Data.Tdbc.Tests
 
                 Assert.Throws<NotImplementedException>(() => record.GetChar(3));
             }
-            catch (Exception)
+            catch (Exception e) when (e is not AssertionException)
             {
                 Assert.True(false, "Unexpected exception is occured");
             }
@@ -223,7 +223,7 @@ namespace Tizen.Data.Tdbc.Tests
 
                 Assert.Throws<NotImplementedException>(() => record.GetChars(3));
             }
-            catch (Exception)
+            catch (Exception e) when (e is not AssertionException)
             {
                 Assert.True(false, "Unexpected exception is occured");
             }
@@ -248,7 +248,7 @@ namespace Tizen.Data.Tdbc.Tests
 
                 Assert.Throws<NotImplementedException>(() => record.GetDate(3));
             }
-            catch (Exception)
+            catch (Exception e) when (e is not AssertionException)
             {
                 Assert.True(false, "Unexpected exception is occured");
             }
@@ -273,7 +273,7 @@ namespace Tizen.Data.Tdbc.Tests
 
                 Assert.Throws<NotImplementedException>(() => record.GetDateTime(3));
             }
-            catch (Exception)
+            catch (Exception e) when (e is not AssertionException)
             {
                 Assert.True(false, "Unexpected exception is occured");
             }
@@ -298,7 +298,7 @@ namespace Tizen.Data.Tdbc.Tests
 
                 Assert.Throws<NotImplementedException>(() => record.GetDecimal(3));
             }
-            catch (Exception)
+            catch (Exception e) when (e is not AssertionException)
             {
                 Assert.True(false, "Unexpected exception is occured");
             }
@@ -323,7 +323,7 @@ namespace Tizen.Data.Tdbc.Tests
 
                 Assert.Throws<NotImplementedException>(() => record.GetFloat(3));
             }
-            catch (Exception)
+            catch (Exception e) when (e is not AssertionException)
             {
                 Assert.True(false, "Unexpected exception is occured");
             }
@@ -348,7 +348,7 @@ namespace Tizen.Data.Tdbc.Tests
 
                 Assert.Throws<NotImplementedException>(() => record.GetInt16(3));
             }
-            catch (Exception)
+            catch (Exception e) when (e is not AssertionException)
             {
                 Assert.True(false, "Unexpected exception is occured");
             }
@@ -373,7 +373,7 @@ namespace Tizen.Data.Tdbc.Tests
 
                 Assert.Throws<NotImplementedException>(() => record.GetInt64(3));
             }
-            catch (Exception)
+            catch (Exception e) when (e is not AssertionException)
             {
                 Assert.True(false, "Unexpected exception is occured");
             }
@@ -398,7 +398,7 @@ namespace Tizen.Data.Tdbc.Tests
 
                 Assert.Throws<NotImplementedException>(() => record.GetTime(3));
             }
-            catch (Exception)
+            catch (Exception e) when (e is not AssertionException)
             {
                 Assert.True(false, "Unexpected exception is occured");
             }
@@ -423,7 +423,7 @@ namespace Tizen.Data.Tdbc.Tests
 
                 Assert.Throws<NotImplementedException>(() => record.GetName(3));
             }
-            catch (Exception)
+            catch (Exception e) when (e is not AssertionException)
             {
                 Assert.True(false, "Unexpected exception is occured");
             }
