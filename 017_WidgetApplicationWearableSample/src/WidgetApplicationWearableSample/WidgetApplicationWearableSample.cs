@@ -91,6 +91,7 @@ namespace WidgetApplicationSample
         protected override void OnResume()
         {
             OnUpdate(_content.Encode(), 1);
+            _animation.Play();
             Log.Fatal("NUIWidget", "Widget Instance OnResume!");
             Log.Error("TCT", "[TestCase][OnResume][Widget] Pass");
             base.OnResume();

@@ -27,7 +27,7 @@ namespace Tizen.NUI
         }
     }
 
-    // Keeps the keyframes it is given; nothing plays them.
+    // Keeps the keyframes it is given; Play and Stop only mark it, nothing draws them.
     public class Animation : BaseHandle
     {
         private readonly List<(View Target, string Property, object Value, int Start, int End)> _keyFrames = new List<(View, string, object, int, int)>();
@@ -45,6 +45,8 @@ namespace Tizen.NUI
         internal bool Stopped { get; private set; }
 
         public void AnimateTo(View target, string property, object destinationValue, int startTime, int endTime) => _keyFrames.Add((target, property, destinationValue, startTime, endTime));
+
+        public void Play() => Stopped = false;
 
         public void Stop() => Stopped = true;
     }
