@@ -72,6 +72,7 @@ namespace WidgetApplicationSample
         protected override void OnResume()
         {
 	    OnUpdate(_content.Encode(), 1);
+            _animation.Play();
             Tizen.Log.Fatal("NUIWidget", "Widget Instance OnResume!");
             Tizen.Log.Error("TCT", "[TestCase][OnResume][Widget] Pass");
             base.OnResume();
