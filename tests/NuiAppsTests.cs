@@ -122,6 +122,16 @@ namespace Tests
             StringAssert.DoesNotContain("[WidgetAdded]", output);
         }
 
+        // On the emulator the viewer's buttons sit 150 higher: Add at 1470 to 1570 on the 1920 screen.
+        [Test]
+        public void WidgetViewerOnTheEmulatorRaisesItsButtons()
+        {
+            string viewer = AppRun.Copy("WidgetViewSample");
+            File.AppendAllLines(Path.Combine(viewer, "information.ini"), new[] { "http://tizen.org/system/model_name=Emulator" });
+
+            StringAssert.Contains("[WidgetCreationAborted][WidgetView] Pass", AppRun.Run(viewer, new string[0], "tap 10 1480"));
+        }
+
         private static string[] TestCases(string output, string suffix = "\\w+") => Regex.Matches(output, @"\[TestCase\]\[([\w.]+)\]\[" + suffix + @"\]").Select(m => m.Groups[1].Value).ToArray();
     }
 }

@@ -197,7 +197,7 @@ namespace WidgetViewSample
 
         private bool IsEmulator() // if instance is loaded by emulator, return true
         {
-            Information.TryGetValue("tizen.org/system/model_name", out string modelName);
+            Information.TryGetValue("http://tizen.org/system/model_name", out string modelName);
             if (modelName != null && modelName.Equals("Emulator"))
                 return true;
             else
